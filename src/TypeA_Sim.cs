@@ -1,5 +1,4 @@
 using DalviRel.Interfaces;
-using MYLibrary.AOP.SpecifyUsage;
 using MYLibrary.Helpers;
 using Newtonsoft.Json;
 using System;
