@@ -128,8 +128,8 @@ namespace DalviRel.Servo.Controller
         }
 
         /// <summary>
-        /// The raw status is fixed at 0; the result is true unless 0 maps to MST_Enabled or
-        /// MST_Halting in EnumAxisStatus.
+        /// True when the axis status is MST_Enabled or MST_Halting; the simulator's raw status is
+        /// fixed at 0, a disabled axis.
         /// </summary>
         public bool AxisIsEnabled(int iAxis)
         {
@@ -137,8 +137,7 @@ namespace DalviRel.Servo.Controller
 
             EnumAxisStatus[] asEnumAxisStatus = new EnumAxisStatus[]
                 { EnumAxisStatus.MST_Enabled, EnumAxisStatus.MST_Halting };
-            // Returns true only when the status is neither Enabled nor Halting.
-            bool bResult_ = !asEnumAxisStatus.Contains((EnumAxisStatus)result_);
+            bool bResult_ = asEnumAxisStatus.Contains((EnumAxisStatus)result_);
 
             return bResult_;
         }
@@ -484,9 +483,8 @@ namespace DalviRel.Servo.Controller
             NewObj.Initialize(ConvertJsonToConfig(
                 JsonConvert.SerializeObject(ConfigNew_)), lockerExt_);
 
-            // Initialize has already copied the description from the new config; this sets it
-            // again from the source config.
-            NewObj.Description = this.ConfigNew_.Description;
+            // The copy keeps the source device's own Description, which may differ from its config's.
+            NewObj.Description = this.Description;
 
             return NewObj;
         }
@@ -538,12 +536,9 @@ namespace DalviRel.Servo.Controller
             Description = ConfigNew_.Description;
         }
 
-        /// <summary>
-        /// Returns null rather than the external lock passed to Initialize.
-        /// </summary>
         public LockWithDisposeHelper GetLock()
         {
-            return null;
+            return lockerExt_;
         }
 
         /// <summary>

@@ -82,5 +82,28 @@ namespace DalviRel.Servo.Controller.Tests
             Assert.Equal("Bench", clone.Description);
             Assert.Equal(7000, ((ControllerTypeAConfigNew)device.GetConfigNew()).Port);
         }
+
+        [Fact]
+        public void AxisIsNotEnabledForSimulatorStatus()
+        {
+            Assert.False(((IServoController)MakeDevice()).AxisIsEnabled(0));
+        }
+
+        [Fact]
+        public void GetLockReturnsInitializeLockAlsoOnClone()
+        {
+            var locker = new LockWithDisposeHelper();
+            IDevice device = MakeDevice(locker);
+            Assert.Same(locker, device.GetLock());
+            Assert.Same(locker, device.Clone().GetLock());
+        }
+
+        [Fact]
+        public void CloneKeepsDescriptionSetOnDevice()
+        {
+            IDevice device = MakeDevice();
+            device.Description = "Own";
+            Assert.Equal("Own", device.Clone().Description);
+        }
     }
 }
