@@ -107,13 +107,13 @@ namespace DalviRel.Servo.Controller
 
         #region в ASTRA, приложенных к контроллеру - в axisMovement.cpp реализовано самостоятельно
 
+        // Drawn once per device, so every call gives the same count: Next(3, 10) returns 3 to 9,
+        // the upper bound being exclusive.
+        private int AxisCount_ = new Random().Next(3, 10);
+
         public int AxisGetCount()
         {
-            // A new Random per call, so the count changes from call to call: Next(3, 10) returns 3
-            // to 9, the upper bound being exclusive.
-            Random rnd = new Random();
-
-            int result = rnd.Next(3, 10);
+            int result = AxisCount_;
 
             return result;
         }

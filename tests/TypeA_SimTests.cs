@@ -69,7 +69,13 @@ namespace DalviRel.Servo.Controller.Tests
         public void AxisCountAndOutputParameters()
         {
             var controller = (IServoController)MakeDevice();
-            Assert.InRange(controller.AxisGetCount(), 3, 9);
+            int count = controller.AxisGetCount();
+            Assert.InRange(count, 3, 9);
+            for (int i = 0; i < 10; i++)
+            {
+                System.Threading.Thread.Sleep(20);
+                Assert.Equal(count, controller.AxisGetCount());
+            }
             Assert.Equal(3, controller.AxisesGetOutputParameter(new List<int> { 0, 1, 2 }).Count);
         }
 
