@@ -34,8 +34,6 @@ namespace DalviRel.Servo.Controller
         /// <summary>Получить системное время</summary>
         public int GetgSysTime()
         {
-            int result = -1;
-
             throw new System.NotImplementedException();
         }
 
@@ -43,9 +41,7 @@ namespace DalviRel.Servo.Controller
         public int GetSampleChannelNum()
         {
             // The simulator always reports 8 sample channels.
-            int result = -1;
-            
-            result = 8;
+            int result = 8;
 
             return result;
         }
@@ -293,7 +289,7 @@ namespace DalviRel.Servo.Controller
             int result = -1;
 
             // Always false, because the stub value is -1.
-            bool boolResult = result == 1 ? true : false;
+            bool boolResult = result == 1;
 
 
             return boolResult;
@@ -498,7 +494,7 @@ namespace DalviRel.Servo.Controller
         {
             Console.WriteLine("Connecting");
             Console.WriteLine($"IP: {ConfigNew_.IPAddress}, Port {ConfigNew_.Port}");
-            Console.WriteLine($"Success");
+            Console.WriteLine("Success");
 
             Connected_ = true;
         }
