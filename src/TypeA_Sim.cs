@@ -3,9 +3,7 @@ using MYLibrary.Helpers;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using MYLibrary.Controls.PropertyGrid;
 using MYLibrary.ClassFeatures;
@@ -154,7 +152,7 @@ namespace DalviRel.Servo.Controller
         /// </summary>
         public void AxisToPoint(EnumMovingMode mode, int iAxis, double dTarget)
         {
-            System.Threading.Thread.Sleep(2000);
+            Thread.Sleep(2000);
             Console.WriteLine("Sleep 2000ms");
         }
 
