@@ -127,13 +127,13 @@ namespace DalviRel.Servo.Controller
         /// </summary>
         public bool AxisIsEnabled(int iAxis)
         {
-            int result_ = 0;
+            int result = 0;
 
             EnumAxisStatus[] asEnumAxisStatus = new EnumAxisStatus[]
                 { EnumAxisStatus.MST_Enabled, EnumAxisStatus.MST_Halting };
-            bool bResult_ = asEnumAxisStatus.Contains((EnumAxisStatus)result_);
+            bool bResult = asEnumAxisStatus.Contains((EnumAxisStatus)result);
 
-            return bResult_;
+            return bResult;
         }
         
         public void AxisHalt(int iAxis)
@@ -313,33 +313,33 @@ namespace DalviRel.Servo.Controller
         /// <summary> Получить скорость (заданная) Из блока TypeA </summary>
         public double AxisGetSVelocity(int iAxis)
         {
-            double result_ = 0;
+            double result = 0;
 
-            return result_;
+            return result;
         }
 
         /// <summary> Получить ускорение(заданное) Из блока TypeA </summary>
         public double AxisGetSAcceleration(int iAxis)
         {
-            double result_ = 0;
+            double result = 0;
 
-            return result_;
+            return result;
         }
 
         /// <summary> Получить Deceleration (заданное) Из блока TypeA </summary>
         public double AxisGetSDeceleration(int iAxis)
         {
-            double result_ = 0;
+            double result = 0;
 
-            return result_;
+            return result;
         }
 
         /// <summary> Получить рывок(заданный) Из блока TypeA </summary>
         public double AxisGetSJerk(int iAxis)
         {
-            double result_ = 0;
+            double result = 0;
 
-            return result_;
+            return result;
         }
 
         public int AxisGetControlErrorCode(int iAxis)
